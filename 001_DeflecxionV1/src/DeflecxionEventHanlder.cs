@@ -1,0 +1,4 @@
+namespace DeflecxionV1
+{
+    public delegate void DeflecxionEventHanlder(object sender,DeflecxionEventArgs e);
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace DeflecxionV1
+{
+    public class Beam
+    {
+        private List<Point> mPath;
+        public List<Point> Path
+        {
+            get { return mPath; }
+        }
+        public Beam(Point start,int angle)
+        {
+            mPath = new List<Point>();
+            mPath.Add(start);
+            Square[,] checkBoard = Environment.CheckBoard;
+            Size direction;
+            Square piece;
+            int? reflectAngle = angle;
+            do
+            {
+                angle = reflectAngle.Value;
+                direction = Environment.AngleToDirection(angle);
+                piece = checkBoard[start.X + direction.Width, start.Y + direction.Height];
+                reflectAngle = piece.ShineIn(angle);
+                if (angle != reflectAngle)
+                {
+                    mPath.Add(piece.Position);
+                }
+                start = piece.Position;
+            } while (reflectAngle != null);
+        }
+    }
+
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DeflecxionV1{
+    public class DeflecxionEventArgs:EventArgs{
+        public DeflecxionEventArgs() { 
+        }
+    }
+
+}

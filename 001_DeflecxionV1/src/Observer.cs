@@ -1,0 +1,7 @@
+namespace DeflecxionV1
+{
+    public class Observer
+    {
+        public event DeflecxionEventHanlder PieceDead;
+    }
+}

@@ -39,7 +39,7 @@ namespace TestProject1
             int angle = (360);
             Size expected = new Size(1, 0);
             Size actual;
-            actual = Environment.AngleToDirection(angle);
+            actual = DeflecxionV1.Environment.AngleToDirection(angle);
             Assert.AreEqual(expected, actual, "DeflecxionV1.Environment.AngleToDirection did not return the expected value.");
              
         }

@@ -38,6 +38,8 @@ namespace TestProject1
             Mirror target = new Mirror(angle);
             int beamAngle = (90);
             int? expected = null;
+            //行：光束角度 0/90/180/270，列：镜子角度 45/135/225/315，null 为射中镜子背面
+            int?[,] table = { { 90, 270, null, null }, { null, 180, 0, null }, { null, null, 270, 90 }, { 180, null, null, 0 } };
             System.Diagnostics.Debug.WriteLine("\t45\t135\t225\t315");
             foreach (int inputAngle in new [] {0,90,180,270})
             {
@@ -47,6 +49,8 @@ namespace TestProject1
                    target.Angle = mAngle + target.initAngle;
                     int? result = target.Reflect(inputAngle);
                     System.Diagnostics.Debug.Write(result + "\t");
+                    expected = table[inputAngle / beamAngle, mAngle / beamAngle];
+                    Assert.AreEqual(expected, result, "Reflect(" + inputAngle + ") at mirror angle " + target.Angle);
                 }
                 System.Diagnostics.Debug.WriteLine("");
             }

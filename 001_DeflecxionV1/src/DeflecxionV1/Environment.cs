@@ -14,6 +14,7 @@ namespace DeflecxionV1
         public static LaserGun GoldenLaserGun;
         public static LaserGun SilverLaserGun;
         public static Beam Beam;
+        public static Observer Observer = new Observer();
 
         public static Square SelectedSquare = null;
         public static MovablePiece SelectedPiece = null;
@@ -107,6 +108,7 @@ namespace DeflecxionV1
         public static void PieceDead(Piece piece)
         {
             deadPiece = piece;
+            Observer.OnPieceDead(piece, new DeflecxionEventArgs());
         }
         public static void BeamStop(Piece piece)
         {

@@ -17,19 +17,19 @@ namespace DeflecxionV1
             mPath.Add(start);
             Square[,] checkBoard = Environment.CheckBoard;
             Size direction;
-            Square piece;
+            Square square;
             int? reflectAngle = angle;
             do
             {
                 angle = reflectAngle.Value;
                 direction = Environment.AngleToDirection(angle);
-                piece = checkBoard[start.X + direction.Width, start.Y + direction.Height];
-                reflectAngle = piece.ShineIn(angle);
+                square = checkBoard[start.X + direction.Width, start.Y + direction.Height];
+                reflectAngle = square.ShineIn(angle);
                 if (angle != reflectAngle)
                 {
-                    mPath.Add(piece.Position);
+                    mPath.Add(square.Position);
                 }
-                start = piece.Position;
+                start = square.Position;
             } while (reflectAngle != null);
         }
     }

@@ -38,10 +38,10 @@ namespace TestProject1
         [TestMethod()]
         public void AngleToDirectionTest()
         {
-            int angle = (360);
+            int angle = 360;
             Size expected = new Size(1, 0);
             Size actual;
-            actual = DeflecxionV1.Environment.AngleToDirection(angle);
+            actual = Environment.AngleToDirection(angle);
             Assert.AreEqual(expected, actual, "DeflecxionV1.Environment.AngleToDirection did not return the expected value.");
              
         }

@@ -34,9 +34,9 @@ namespace TestProject1
         [TestMethod()]
         public void ReflectTest()
         {
-            int angle = (45);
+            int angle = 45;
             Mirror target = new Mirror(angle);
-            int beamAngle = (90);
+            int beamAngle = 90;
             int? expected = null;
             //行：光束角度 0/90/180/270，列：镜子角度 45/135/225/315，null 为射中镜子背面
             int?[,] table = { { 90, 270, null, null }, { null, 180, 0, null }, { null, null, 270, 90 }, { 180, null, null, 0 } };
